@@ -44,11 +44,9 @@ public class UreticiSurrogaterTests
 
     static ContractDescription SozlesmeDavranislariyla()
     {
-        // Mono's GetContract gives operations no DataContractSerializerOperationBehavior.
-        ContractDescription sozlesme = ContractDescription.GetContract(typeof(IUrunYonetici));
-        foreach (OperationDescription operasyon in sozlesme.Operations)
-            operasyon.Behaviors.Add(new DataContractSerializerOperationBehavior(operasyon));
-        return sozlesme;
+        ServiceEndpoint endpoint = new ServiceEndpoint(ContractDescription.GetContract(typeof(IUrunYonetici)));
+        Program.SurrogateBagla(endpoint);
+        return endpoint.Contract;
     }
 
     static DataContractSerializerOperationBehavior Davranis(ContractDescription sozlesme, int sira)
