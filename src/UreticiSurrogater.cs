@@ -87,16 +87,16 @@ namespace UrunYonetim
         }
 
         /// <summary>
-        /// Only the "UreticiSurrogated" name is mapped to Uretici on import. Returning null for any
-        /// other name lets the importer generate that type normally.
+        /// Only the "Vendor" name, UreticiSurrogated's data contract name, is mapped to Uretici on
+        /// import. Returning null for any other name lets the importer generate that type normally.
         /// </summary>
         public Type GetReferencedTypeOnImport(string typeName, string typeNamespace, object customData)
         {
             // client side da kullanılan tip
             Console.WriteLine("GetReferencedTypeOnImport metodu çalıştırıldı typeName:{0}", typeName);
             // The match is an exact, case-sensitive string comparison, so renaming
-            // UreticiSurrogated means updating this string too.
-            if (typeName == "UreticiSurrogated")
+            // the "Vendor" data contract means updating this string too.
+            if (typeName == "Vendor")
                 return typeof(Ureticiler.Uretici);
             else
                 return null;

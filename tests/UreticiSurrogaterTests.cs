@@ -35,11 +35,11 @@ public class UreticiSurrogaterTests
     }
 
     [Fact]
-    public void IceAktarimdaYalnizcaUreticiSurrogatedAdiUreticiOlur()
+    public void IceAktarimdaYalnizcaVendorAdiUreticiOlur()
     {
-        Assert.Equal(typeof(Uretici), surrogater.GetReferencedTypeOnImport("UreticiSurrogated", "", null));
-        Assert.Null(surrogater.GetReferencedTypeOnImport("ureticisurrogated", "", null));
-        Assert.Null(surrogater.GetReferencedTypeOnImport("Vendor", "", null));
+        Assert.Equal(typeof(Uretici), surrogater.GetReferencedTypeOnImport("Vendor", "", null));
+        Assert.Null(surrogater.GetReferencedTypeOnImport("vendor", "", null));
+        Assert.Null(surrogater.GetReferencedTypeOnImport("UreticiSurrogated", "", null));
     }
 
     static ContractDescription SozlesmeDavranislariyla()
