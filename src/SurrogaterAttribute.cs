@@ -105,7 +105,7 @@ namespace UrunYonetim
         /// </summary>
         private static void SurrogateUygula(OperationDescription description)
         {
-            DataContractSerializerOperationBehavior dataContractBehavior = description.Behaviors.Find<DataContractSerializerOperationBehavior>() as DataContractSerializerOperationBehavior;
+            DataContractSerializerOperationBehavior dataContractBehavior = description.Behaviors.Find<DataContractSerializerOperationBehavior>();
 
             if (dataContractBehavior != null)
             {
