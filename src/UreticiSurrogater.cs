@@ -55,8 +55,7 @@ namespace UrunYonetim
             if (obj is UreticiSurrogated)
             {
                 UreticiSurrogated vrg = (UreticiSurrogated)obj;
-                Ureticiler.Uretici ur = new Ureticiler.Uretici(vrg.Id, vrg.Ad, vrg.Adres);
-                return ur;
+                return new Ureticiler.Uretici(vrg.Id, vrg.Ad, vrg.Adres);
             }
             else
                 return obj;
